@@ -1,0 +1,9 @@
+namespace Obsalin
+{
+    /// <summary>
+    /// Konfigurasi peledakan untuk sebuah sesi.
+    /// </summary>
+    public class AppSettings
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Obsalin
+{
+    /// <summary>
+    /// Hasil final yang bisa diexport.
+    /// </summary>
+    public class Lead
+    {
+    }
+}

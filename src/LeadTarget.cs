@@ -1,0 +1,9 @@
+namespace Obsalin
+{
+    /// <summary>
+    /// Calon lead yang perlu divalidasi.
+    /// </summary>
+    public class LeadTarget
+    {
+    }
+}

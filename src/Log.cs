@@ -1,0 +1,9 @@
+namespace Obsalin
+{
+    /// <summary>
+    /// Log kejadian dalam sebuah sesi.
+    /// </summary>
+    public class Log
+    {
+    }
+}
